@@ -80,7 +80,6 @@ public class GatewayTests : IClassFixture<StandInServerFixture>, IDisposable
         Assert.Equal("Shipping takes five business days.", (await DataAsync(await client.PostAsync($"{V1}/ask", ask))).GetProperty("answer").GetString());
         var switchedOff = await DataAsync(await client.PutAsync($"{V1}/files/status/acme?fileIds={id}&isActive=false", null));
         Assert.Equal(id, switchedOff.GetProperty("fileIds")[0].GetString());
-        ask = Json("""{"question":"How long does shipping take?"}""");
         Assert.Equal("No answer found.", (await DataAsync(await client.PostAsync($"{V1}/ask", ask))).GetProperty("answer").GetString());
 
         var deleted = await DataAsync(await client.DeleteAsync($"{V1}/files/acme?fileGroupId={groupId}"));
