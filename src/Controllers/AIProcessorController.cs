@@ -20,16 +20,16 @@ namespace CYVITIX.AIProcessor.Contract.Controllers;
 [Authorize]
 public class AIProcessorController : ApiController
 {
-    private readonly IDiscoverableService<IAIProcessorService> _templateServiceServiceDiscovery;
+    private readonly IDiscoverableService<IAIProcessorService> _aiProcessorServiceDiscovery;
     private readonly IRequestData _requestData;
 
     public AIProcessorController(
-    IDiscoverableService<IAIProcessorService> templateServiceServiceDiscovery,
+    IDiscoverableService<IAIProcessorService> aiProcessorServiceDiscovery,
     ILogger<AIProcessorController> logger,
     IRequestData requestData) 
     : base(logger)
     {
-      _templateServiceServiceDiscovery = templateServiceServiceDiscovery;
+      _aiProcessorServiceDiscovery = aiProcessorServiceDiscovery;
       _requestData = requestData;
     }
 
@@ -43,7 +43,7 @@ public class AIProcessorController : ApiController
       // Discovery runs on each request instead of once in the constructor, so a service that
       // appears or disappears between calls is picked up. A null result means no instance is
       // available, and the action returns the 503 response without calling anything.
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -76,7 +76,7 @@ public class AIProcessorController : ApiController
       [FromBody] SearchTranscriptsRequest request,  
       CancellationToken cancellationToken = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -101,7 +101,7 @@ public class AIProcessorController : ApiController
     [ProducesResponseType(typeof(ErrorResponse), 400)]
     public async Task<IActionResult> GenerateQuestionEmbeddingsAsync([FromBody] GenerateQuestionEmbeddingsRequest request, CancellationToken cancellationToken = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
         return FormatResponse(new ServiceNotAvaliableResponse("IAIProcessorService"), nameof(GenerateQuestionEmbeddingsAsync));
@@ -129,7 +129,7 @@ public class AIProcessorController : ApiController
       [FromRoute] string callRecordId,
       CancellationToken ct = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -168,7 +168,7 @@ public class AIProcessorController : ApiController
       [FromQuery] string nextStepId,
       CancellationToken ct = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -204,7 +204,7 @@ public class AIProcessorController : ApiController
       [FromBody] CacheContextRequest request,
       CancellationToken cancellationToken = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -237,7 +237,7 @@ public class AIProcessorController : ApiController
       [FromQuery] List<string> fileIds, 
       CancellationToken ct = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -271,7 +271,7 @@ public class AIProcessorController : ApiController
       [FromQuery] List<string> fileIds, 
       CancellationToken ct = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -301,7 +301,7 @@ public class AIProcessorController : ApiController
     [ProducesResponseType(typeof(ServiceNotAvaliableResponse), 503)]
     public async Task<IActionResult> AskQuestionAsync([FromBody] AskQuestionRequest request, CancellationToken cancellationToken = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -329,7 +329,7 @@ public class AIProcessorController : ApiController
     [ProducesResponseType(typeof(ServiceNotAvaliableResponse), 503)]
     public async Task<IActionResult> CreateVectorStoreAsync([FromBody] string name, CancellationToken cancellationToken = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -367,7 +367,7 @@ public class AIProcessorController : ApiController
       [FromQuery] List<string> fileIds, 
       CancellationToken ct = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -407,7 +407,7 @@ public class AIProcessorController : ApiController
       [FromQuery] bool isActive,
       CancellationToken ct = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -450,7 +450,7 @@ public class AIProcessorController : ApiController
       [FromForm] List<IFormFile> files,
       CancellationToken ct = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -535,7 +535,7 @@ public class AIProcessorController : ApiController
     [ProducesResponseType(typeof(ErrorResponse), 400)]
     public async Task<IActionResult> UpdateActiveForm([FromBody] UpdateFormRequest request,  CancellationToken cancellationToken = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -560,7 +560,7 @@ public class AIProcessorController : ApiController
     [ProducesResponseType(typeof(ErrorResponse), 400)]
     public async Task<IActionResult> GetActiveForm([FromRoute] string callRecordId,  CancellationToken cancellationToken = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
       {
@@ -587,7 +587,7 @@ public class AIProcessorController : ApiController
     [ProducesResponseType(typeof(ErrorResponse), 400)]
     public async Task<IActionResult> GetActiveFormStructure([FromRoute] string callRecordId, CancellationToken cancellationToken = default)
     {
-      var service = await _templateServiceServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
+      var service = await _aiProcessorServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
 
       if (service == null)
       {

@@ -22,11 +22,11 @@ public class AIProcessorController : ApiController
 {
     #region Constructor
 
-    public AIProcessorController(IDiscoverableService<IAIProcessorService> templateServiceServiceDiscovery,
+    public AIProcessorController(IDiscoverableService<IAIProcessorService> aiProcessorServiceDiscovery,
         ILogger<AIProcessorController> logger,
         IRequestData requestData) : base(logger)
     {
-        _templateServiceServiceDiscovery = templateServiceServiceDiscovery;
+        _aiProcessorServiceDiscovery = aiProcessorServiceDiscovery;
         _requestData = requestData;
     }
 
@@ -34,7 +34,7 @@ public class AIProcessorController : ApiController
 
     #region Fields
 
-    private readonly IDiscoverableService<IAIProcessorService> _templateServiceServiceDiscovery;
+    private readonly IDiscoverableService<IAIProcessorService> _aiProcessorServiceDiscovery;
     private readonly IRequestData _requestData;
 
     #endregion
@@ -52,7 +52,7 @@ public class AIProcessorController : ApiController
     {
         // The implementation is resolved per request through discovery, so it may be absent; a
         // null result becomes a 503 rather than an exception.
-        var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+        var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
         if (service == null)
         {
             return FormatResponse(new ServiceNotAvaliableResponse(nameof(IAIProcessorService)), nameof(GetNextSteps));
@@ -92,7 +92,7 @@ public class AIProcessorController : ApiController
         CancellationToken ct = default)
     {
         // Same discovery check as GetNextSteps: no reachable service yields a 503.
-        var service = await _templateServiceServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
+        var service = await _aiProcessorServiceDiscovery.GetServiceAsync(ct).ConfigureAwait(false);
         if (service == null)
         {
             return FormatResponse(new ServiceNotAvaliableResponse(nameof(IAIProcessorService)), nameof(UpdateNextStep));
