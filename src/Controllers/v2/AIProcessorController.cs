@@ -6,7 +6,6 @@ using CYVITIX.AIProcessor.Contract.Models;
 using CYVITIX.AIProcessor.Contract.Models.VectorStores;
 using CYVITIX.AIProcessor.Contract.Services;
 using CYVITIX.Service.Base.Controllers;
-using CYVITIX.Service.Base.Models;
 using CYVITIX.Service.Base.Models.Responses;
 using CYVITIX.Service.Base.Services.Context;
 using CYVITIX.Service.Base.Services.Discovery;
@@ -73,7 +72,7 @@ public class AIProcessorController : ApiController
         // A populated Error means the service failed even though the call itself returned, so it
         // is mapped to an API error instead of a success body.
         if (nextStepsResponse.Error is not null)
-            return FormatResponse((ApiError)nextStepsResponse.Error);
+            return FormatResponse(nextStepsResponse.Error);
 
         return FormatResponse(nextStepsResponse, nameof(GetNextSteps));
     }
@@ -113,7 +112,7 @@ public class AIProcessorController : ApiController
         var updateResponse = await service.UpdateNextStepV2Async(request, context).ConfigureAwait(false);
 
         if (updateResponse.Error is not null)
-            return FormatResponse((ApiError)updateResponse.Error);
+            return FormatResponse(updateResponse.Error);
 
         return FormatResponse(updateResponse, nameof(UpdateNextStep));
     }
