@@ -158,7 +158,7 @@ public class CallActivity
     public string LastModifiedDate { get; set; } = string.Empty;
 
     /// <summary>
-    /// Nullable bookmark list. Bookmark is defined elsewhere.
+    /// Nullable bookmark list.
     /// </summary>
     [DataMember(Order = 20)]
     public List<Bookmark>? Bookmarks { get; set; }

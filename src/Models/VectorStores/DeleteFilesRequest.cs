@@ -15,7 +15,7 @@ public class DeleteFilesRequest
     public string? FileGroupId { get; set; }
 
     /// <summary>
-    /// When this is null, the shown code does not limit which files are affected.
+    /// When this is null, the request does not limit which files are affected.
     /// </summary>
     [DataMember(Order = 3)]
     public List<string>? FileIds { get; set; }
